@@ -224,13 +224,13 @@ public class PopupHandler : MonoBehaviour {
     }
 
     /// <summary>
-    /// Uses the same TextElem prefab as create_text, so that prefab must also carry an Image; size
-    /// becomes the element's sizeDelta.
+    /// Builds an Image element from the ImageElem prefab with the given sprite; size becomes the
+    /// element's sizeDelta.
     /// </summary>
     public PopupElem create_image(Sprite image, Vector3 size, Vector3 pos)
     {
 
-        GameObject text_create = Resources.Load("TextElem") as GameObject;
+        GameObject text_create = Resources.Load("ImageElem") as GameObject;
         text_create = Instantiate(text_create);
         text_create.GetComponent<Image>().sprite = image;
         text_create.GetComponent<RectTransform>().sizeDelta = size;
