@@ -54,8 +54,10 @@ public class Pluie : MonoBehaviour {
 
     public void break_rain()
     {
+        ParticleSystem.EmissionModule emission = rain.emission;
         ParticleSystem.MinMaxCurve rate = rain.emission.rateOverTime;
         rate.constantMax = 0;
+        emission.rateOverTime = rate;
 
         // saved is set only while break_stop is false, which means a Stop_Rain fade has started
         // and has not been interrupted.

@@ -89,13 +89,14 @@ public class SoundAndRainTests : SceneTest
         ParticleSystem rain = Make("Rain").AddComponent<ParticleSystem>();
         Pluie pluie = rain.gameObject.AddComponent<Pluie>();
         Frames(0.02f);
-        pluie.break_rain();
-        Assert.False(pluie.saved);
         pluie.StartCoroutine(pluie.Stop_Rain());
         Frames(0.5f);
         pluie.break_stop_rain();
         Frames(0.5f);
         Assert.Equal(600, rain.emission.rateOverTime.constantMax);
+        pluie.break_rain();
+        Assert.False(pluie.saved);
+        Assert.Equal(0, rain.emission.rateOverTime.constantMax);
         pluie.StartCoroutine(pluie.Stop_Rain());
         pluie.break_rain();
         Assert.True(pluie.saved);
