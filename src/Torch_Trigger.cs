@@ -22,7 +22,7 @@ public class Torch_Trigger : MonoBehaviour {
     /// </summary>
     void OnTriggerStay2D (Collider2D colid)
     {
-        if (colid.gameObject.layer == 9 && !(colid.name.Contains("secret")))
+        if (colid.gameObject.layer == secret && !(colid.name.Contains("secret")))
         {
             if (colid.transform.localScale.x > 0.3f)
                 light_var.SetActive(false);
@@ -38,7 +38,7 @@ public class Torch_Trigger : MonoBehaviour {
 
     void OnTriggerExit2D(Collider2D colid)
     {
-        if (colid.gameObject.layer == 9 && !(colid.name.Contains("secret")))
+        if (colid.gameObject.layer == secret && !(colid.name.Contains("secret")))
         {
             light_var.SetActive(true);
         }
