@@ -42,8 +42,6 @@ public class Move_Poule_World_map : MonoBehaviour
     /// </summary>
     int Get_Path(int level)
     {
-        int a = 0;
-
         // Re-init all paths in scene
         if (paths.Length < 534)
         {
@@ -54,9 +52,8 @@ public class Move_Poule_World_map : MonoBehaviour
         {
             if (!paths[i].name.Contains("P") && !paths[i].name.Contains("_") && int.Parse(paths[i].name) == level - 1)
             {
-                return a;
+                return i;
             }
-            a++;
         }
         return 0;
     }
@@ -67,15 +64,12 @@ public class Move_Poule_World_map : MonoBehaviour
     /// </summary>
     int Get_End(int level, int k)
     {
-        int a = k;
-
         for (int i = k; i < paths.Length; i++)
         {
             if (!paths[i].name.Contains("P") && !paths[i].name.Contains("_") && int.Parse(paths[i].name) == level )
             {
-                return a;
+                return i;
             }
-            a++;
         }
         return 0;
     }
