@@ -210,10 +210,10 @@ public class Move_Poule_World_map : MonoBehaviour
     /// dir points from the target back to the object, so going from (0,1) to (0,0) gives a unit y
     /// of 1 and shows body[2]; y at or below -0.7 shows body[1], anything flatter body[0].
     /// </summary>
-    void Set_Image(Vector2 obj , Vector2 direction)
+    void Set_Image(Vector2 obj , Vector2 target)
     {
         Vector3 dir;
-        dir = (obj - direction);
+        dir = (obj - target);
         Vector3 vect_dir = dir / dir.magnitude;
         if (vect_dir.y >= 0.7f)
         {
