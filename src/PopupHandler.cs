@@ -230,12 +230,12 @@ public class PopupHandler : MonoBehaviour {
     public PopupElem create_image(Sprite image, Vector3 size, Vector3 pos)
     {
 
-        GameObject text_create = Resources.Load("ImageElem") as GameObject;
-        text_create = Instantiate(text_create);
-        text_create.GetComponent<Image>().sprite = image;
-        text_create.GetComponent<RectTransform>().sizeDelta = size;
-        text_create.GetComponent<RectTransform>().anchoredPosition = pos;
+        GameObject image_create = Resources.Load("ImageElem") as GameObject;
+        image_create = Instantiate(image_create);
+        image_create.GetComponent<Image>().sprite = image;
+        image_create.GetComponent<RectTransform>().sizeDelta = size;
+        image_create.GetComponent<RectTransform>().anchoredPosition = pos;
 
-        return (new PopupElem(1, text_create));
+        return (new PopupElem(1, image_create));
     }
 }
